@@ -74,6 +74,13 @@ namespace UnityEngine
                     Send(b, "Update");
             }
             time += FrameTime * Time.timeScale;
+            // An async load allowed in an earlier frame is done now and takes effect at this frame's end.
+            foreach (AsyncOperation op in loads.Where(op => op.allowSceneActivation).ToList())
+            {
+                op.progress = 1;
+                op.isDone = true;
+                pendingScene = op.scene;
+            }
             foreach (Routine r in routines.ToList())
                 Step(r);
             routines.RemoveAll(r => r.done);
@@ -81,12 +88,6 @@ namespace UnityEngine
             {
                 destroys.Remove(d);
                 DestroyNow(d.Key);
-            }
-            foreach (AsyncOperation op in loads.Where(op => op.allowSceneActivation).ToList())
-            {
-                op.progress = 1;
-                op.isDone = true;
-                pendingScene = op.scene;
             }
             if (pendingScene != null)
             {
