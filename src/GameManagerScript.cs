@@ -41,6 +41,8 @@ public class GameManagerScript : MonoBehaviour {
     {
         PausePannel.SetActive(false);
         PauseButton.interactable = true;
+        ActionCam.SetActive(true);
+        Time.timeScale = 1;
     }
 
    
