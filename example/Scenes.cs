@@ -74,7 +74,7 @@ public static class Scenes
     }
 
     // A unit slot for each unit a squad can cost: 500 Cash and more buys fewer than 50.
-    public const int Slots = 50;
+    const int Slots = 50;
 
     static void Gameplay()
     {
