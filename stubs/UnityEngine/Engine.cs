@@ -240,10 +240,6 @@ namespace UnityEngine
                 MarkDestroyed(g);
                 objects.RemoveAll(o => o.destroyed);
             }
-            else if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-            }
             obj.destroyed = true;
         }
 
