@@ -48,9 +48,9 @@ public class LoadingScreen : MonoBehaviour
        
         sceneLoadingOperation.allowSceneActivation = false;
 
+        // Activation stays held back until ButtonPress("play") allows it.
         while (!sceneLoadingOperation.isDone || sceneLoadingOperation.progress < 0.9f)
         {
-            sceneLoadingOperation.allowSceneActivation = true;
             yield return 0;
         }
     }
@@ -63,7 +63,6 @@ public class LoadingScreen : MonoBehaviour
 			// Needs the load already started, because sceneLoadingOperation is null for the first
 			// 0.4 seconds.
 			sceneLoadingOperation.allowSceneActivation = true;
-			StartCoroutine(LoadLevelAsync());
         }
        
     }

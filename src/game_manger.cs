@@ -117,13 +117,15 @@ public class game_manger : MonoBehaviour
     }
     void Update()
     {
-        // Each check ends by setting is_running back to false, so a new check starts the next
-        // frame. This gives one check per one-second wait.
+        // Each check ends by setting is_running back to false while both sides have units, so a
+        // new check starts the next frame. This gives one check per one-second wait.
         if (!is_running)
             StartCoroutine(getFailureStatus());
 
         // The player label shows Team2 (the ETn parent) and the enemy label shows Team1 (the PTn
-        // parent).
+        // parent). With no squad or no level branch the teams are unset and the labels stay.
+        if (Team1 == null || Team2 == null)
+            return;
         player_text.text = ChildCountActive(Team2.transform).ToString();
         Enemy_text.text = ChildCountActive(Team1.transform).ToString();
     }
@@ -698,8 +700,9 @@ public class game_manger : MonoBehaviour
             load_Menu(2);
           
         }
-        // Clearing the flag lets Update start the next check on the following frame.
-        is_running = false;
+        // Clearing the flag lets Update start the next check on the following frame. Once a side
+        // is out the flag stays set, so the result menu and its ad open once.
+        is_running = count_num == 0 || count_num2 == 0;
 
     }
 

@@ -101,7 +101,7 @@ public class GameFlowTests : SceneTest
         Assert.Equal(new[] { 1, 0, 1, 0, 0 }, new[] { "p1", "p2", "p3", "p4", "p5" }.Select(PlayerPrefs.GetInt));
         Assert.True(Object("loading_panel").activeSelf);
 
-        Run(null, "wait 0.375");
+        Run(null, "wait 1");
         Assert.Equal("PlayerSelection", ActiveScene);
         log = Run(null, "LoadingScreen.ButtonPress play");
         Assert.DoesNotContain("Exception", log);
@@ -111,7 +111,7 @@ public class GameFlowTests : SceneTest
     [Fact]
     public void BattleDeploysTheSquadCountsUnitsAndRewardsVictory()
     {
-        Run("MainMenu", "Mainmenu.Button_click Play", "Levelcom.BtnControl 0", Squad + "plus", Squad + "plus", Squad + "plus1", Squad + "play", "wait 1");
+        Run("MainMenu", "Mainmenu.Button_click Play", "Levelcom.BtnControl 0", Squad + "plus", Squad + "plus", Squad + "plus1", Squad + "play", "wait 1", "LoadingScreen.ButtonPress play");
         Assert.Equal("gameplay", ActiveScene);
         Assert.True(Object("PT1_2").activeSelf && Object("ET1_2").activeSelf);
         Assert.False(Object("PT1_3").activeSelf || Object("ET1_3").activeSelf);
@@ -119,7 +119,8 @@ public class GameFlowTests : SceneTest
         Assert.Equal("3", Find<Text>("Enemy_text").text);
         Assert.Equal("2", Find<Text>("player_text").text);
 
-        Run(null, "off PT1", "wait 1");
+        string log = Run(null, "off PT1", "wait 3");
+        Assert.Single(log.Split('\n'), line => line.Contains("ad 2"));
         Assert.True(Object("victory_menu").activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("Level"));
         Assert.Equal(500 - 180 + 200, PlayerPrefs.GetInt("Cash"));
@@ -145,6 +146,9 @@ public class GameFlowTests : SceneTest
         Assert.Equal(new[] { "unit type 1", "unit type 1", "unit type 2", "unit type 4", "unit type 4", "unit type 4" }, types);
         Assert.True(Object("PT4_5").activeSelf);
         Assert.False(Object("ET4_6").activeSelf);
+
+        Battle(2, 12, 1);
+        Assert.DoesNotContain("Exception", Run(null, "wait 0.1"));
     }
 
     [Fact]
