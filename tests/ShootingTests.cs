@@ -68,6 +68,7 @@ public class ShootingTests : SceneTest
         Run(null, "on Bullet1", "on Bullet2");
         Assert.Equal(100, Find<Health>("Target1").health);
         Assert.Null(Object("Bullet1"));
+        Assert.Single(Engine.Objects, o => o.name == "HitEffect(Clone)");
 
         Health target = Find<Health>("Target2");
         Assert.False(target.alive);

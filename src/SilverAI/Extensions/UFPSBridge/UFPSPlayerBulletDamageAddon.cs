@@ -54,7 +54,7 @@ namespace SilverAI.Extensions.UFPSBridge
                 }
             }
 
-            if (onHitEffects != null && transform_cache != null)
+            if (onHitEffects != null && transform_cache != null && hit.transform != null)
             {
                 Instantiate(onHitEffects, hit.point, transform_cache.rotation);
             }
