@@ -72,9 +72,8 @@ public class CashGoldManager : MonoBehaviour {
 
 		if(total_collected_gold >= unlock_gun_gold)
 		{
-			int temp = total_collected_gold - unlock_gun_gold;
 			total_collected_gold -= unlock_gun_gold;
-			PlayerPrefs.SetInt("Cash", temp);
+			PlayerPrefs.SetInt("Cash", total_collected_gold);
 			purchase_unlock_gun = true;
 		}
 		else
